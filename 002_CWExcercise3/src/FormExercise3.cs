@@ -103,7 +103,6 @@ namespace CWExcercise3
             // 
             // buttonDanOevelse
             // 
-            this.buttonDanOevelse.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.buttonDanOevelse.Location = new System.Drawing.Point(380, 126);
             this.buttonDanOevelse.Name = "buttonDanOevelse";
             this.buttonDanOevelse.Size = new System.Drawing.Size(102, 34);
@@ -277,7 +276,7 @@ namespace CWExcercise3
                     tekst.Append("\"1234567890\"");
                 else
                     if (x==30)
-                    tekst.Append("\",./=-\"");
+                    tekst.Append("\",./=?-\"");
             // Lesson 1 has no newest character to introduce, and lessons 29 and 30 use the whole
             // set at once, so no intro groups are mentioned for them.
             if (x>1 && x<29)

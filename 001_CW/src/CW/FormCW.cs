@@ -59,9 +59,10 @@ namespace CW
 		{
 			InitializeComponent();
 
-			// Restores the saved font and hide-while-sending choice before plug-ins add menu
-			// items, overriding the designer's default font.
+			// Restores the saved font, colour and hide-while-sending choice before plug-ins add
+			// menu items, overriding the designer's default font.
 			textBox1.Font = Properties.Settings.Default.Font;
+			textBox1.ForeColor = Properties.Settings.Default.ForeColor;
 			skjulTekstUnderSendingToolStripMenuItem.Checked = Properties.Settings.Default.SkjulTekstUnderSending;
 
 			// Playback ends on its own through this event, which re-enables the controls that TX
@@ -691,8 +692,9 @@ namespace CW
         private void FormCW_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Stops playback before the window closes so that the end-of-playback event does not
-            // reach a disposed form.
+            // reach a disposed form, and keeps the settings for the next start.
             Stop();
+            Properties.Settings.Default.Save();
         }
 
         private void openFileDialog1_FileOk(object sender, System.ComponentModel.CancelEventArgs e)

@@ -1,0 +1,127 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace CW.Tests
+{
+    public class ExerciseTests
+    {
+        static string[] Linjer(FormCW form)
+        {
+            return Hjaelp.Find<TextBox>(form, "textBox1").Text.Replace("\r", "").Split('\n');
+        }
+
+        [Theory]
+        [InlineData(3, "JWLD", 250, 14)]
+        [InlineData(13, "JWLDHTPUZØRVIY", 300, 10)]
+        public void LessonGoesIntoTheMainWindowWithItsSpeeds(int lektion, string tegn, int grupper, int farnsworth)
+        {
+            ContestCw.CWMain cw = new ContestCw.CWMain();
+            cw.WPM = 20;
+            cw.Farnsworth = 0;
+            using (FormCW form = Hjaelp.NyForm())
+            {
+                Hjaelp.Svar(() => Hjaelp.Funktion(form, "Dan øvelser 3...").PerformClick(),
+                    f =>
+                    {
+                        Hjaelp.Find<ComboBox>(f, "comboBoxOevelser").SelectedIndex = lektion - 1;
+                        Hjaelp.Klik(f, "buttonDanOevelse");
+                    },
+                    Hjaelp.Besked("Tegnhastighed rettes til 60 pr minut.", "OK"),
+                    Hjaelp.Besked("Teksthastighed rettes til ca. " + (farnsworth == 14 ? 25 : 30) + " tegn pr minut.", "OK"));
+
+                string[] linjer = Linjer(form);
+                string ny = tegn.Substring(tegn.Length - 1);
+                Assert.Equal("<KA><KA><KA>", linjer[0]);
+                Assert.Equal(ny + ny + ny + ny + ny + " " + ny + ny + ny + ny + ny + " ", linjer[2]);
+                Assert.Equal("<AR>", linjer.Last());
+                string[] blokke = linjer.Skip(3).Take(grupper / 5).ToArray();
+                Assert.All(blokke, l => Assert.Equal(5, l.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Length));
+                string[] alle = string.Join(" ", blokke).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                Assert.Equal(grupper, alle.Length);
+                Assert.All(alle, g => Assert.Matches("^[" + tegn + "]{5}$", g));
+                Assert.Equal(grupper / 5 + 5, linjer.Length);
+                Assert.Equal(12, cw.WPM);
+                Assert.Equal(farnsworth, cw.Farnsworth);
+            }
+        }
+
+        [Fact]
+        public void CancelledSpeedQuestionKeepsTheLessonDialogOpen()
+        {
+            new ContestCw.CWMain().WPM = 20;
+            using (FormCW form = Hjaelp.NyForm())
+            {
+                Hjaelp.Svar(() => Hjaelp.Funktion(form, "Dan øvelser 3...").PerformClick(),
+                    f =>
+                    {
+                        Hjaelp.Find<ComboBox>(f, "comboBoxOevelser").SelectedIndex = 29;
+                        Assert.Contains("Tekst: \",./=?-\".", Hjaelp.Find<TextBox>(f, "textBox1").Text);
+                        Hjaelp.Klik(f, "buttonDanOevelse");
+                    },
+                    Hjaelp.Besked("Tegnhastighed rettes til 60 pr minut.", "Cancel"),
+                    f => Hjaelp.Klik(f, "buttonLuk"));
+                Assert.Equal(20, new ContestCw.CWMain().WPM);
+            }
+        }
+
+        [Fact]
+        public void FiveLetterGroupsGoIntoTheMainWindow()
+        {
+            ContestCw.CWMain cw = new ContestCw.CWMain();
+            cw.WPM = 20;
+            cw.Farnsworth = 5;
+            using (FormCW form = Hjaelp.NyForm())
+            {
+                Hjaelp.Svar(() => Hjaelp.Funktion(form, "Dan 5-bogstavsgrupper...").PerformClick(),
+                    f =>
+                    {
+                        Hjaelp.Find<TextBox>(f, "textBoxAntal").Text = "7";
+                        Hjaelp.Find<TextBox>(f, "textBoxTegn").Text = "AB";
+                        Hjaelp.Klik(f, "buttonDanOevelse");
+                    });
+
+                string[] linjer = Linjer(form);
+                Assert.Equal(new[] { "<KA><KA><KA>", "" }, linjer.Take(2));
+                Assert.Matches("^([AB]{5} ){5}$", linjer[2]);
+                Assert.Matches("^([AB]{5} ){2}$", linjer[3]);
+                Assert.Equal("<AR>", linjer[4]);
+                Assert.Equal(5, linjer.Length);
+                Assert.Equal(20, cw.WPM);
+                Assert.Equal(5, cw.Farnsworth);
+            }
+        }
+
+        [Fact]
+        public void FiveLetterDialogRejectsBadInputAndStaysOpen()
+        {
+            using (FormCW form = Hjaelp.NyForm())
+            {
+                Hjaelp.Svar(() => Hjaelp.Funktion(form, "Dan 5-bogstavsgrupper...").PerformClick(),
+                    f =>
+                    {
+                        Hjaelp.Find<TextBox>(f, "textBoxAntal").Text = "0";
+                        Hjaelp.Find<TextBox>(f, "textBoxTegn").Text = "AB";
+                        Hjaelp.Klik(f, "buttonDanOevelse");
+                    },
+                    Hjaelp.Besked("Antal skal være mellem 1 og 300", "OK"),
+                    f =>
+                    {
+                        Hjaelp.Find<TextBox>(f, "textBoxAntal").Text = "x";
+                        Hjaelp.Klik(f, "buttonDanOevelse");
+                    },
+                    Hjaelp.Besked("Antal skal være numerisk.", "OK"),
+                    Hjaelp.Besked("Antal skal være mellem 1 og 300", "OK"),
+                    f =>
+                    {
+                        Hjaelp.Find<TextBox>(f, "textBoxAntal").Text = "7";
+                        Hjaelp.Find<TextBox>(f, "textBoxTegn").Text = "";
+                        Hjaelp.Klik(f, "buttonDanOevelse");
+                    },
+                    Hjaelp.Besked("Du skal angive de tegn, der skal bruges.", "OK"),
+                    f => Hjaelp.Klik(f, "buttonLuk"));
+            }
+        }
+    }
+}
