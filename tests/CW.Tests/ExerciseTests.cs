@@ -12,6 +12,19 @@ namespace CW.Tests
             return Hjaelp.Find<TextBox>(form, "textBox1").Text.Replace("\r", "").Split('\n');
         }
 
+        /// <summary>
+        /// Fills in the 5-letter dialog's count and characters and presses Dan Grupper.
+        /// </summary>
+        static Action<Form> Grupper(string antal, string tegn)
+        {
+            return delegate(Form f)
+            {
+                Hjaelp.Find<TextBox>(f, "textBoxAntal").Text = antal;
+                Hjaelp.Find<TextBox>(f, "textBoxTegn").Text = tegn;
+                Hjaelp.Klik(f, "buttonDanOevelse");
+            };
+        }
+
         [Theory]
         [InlineData(3, "JWLD", 250, 14)]
         [InlineData(13, "JWLDHTPUZØRVIY", 300, 10)]
@@ -75,12 +88,7 @@ namespace CW.Tests
             using (FormCW form = Hjaelp.NyForm())
             {
                 Hjaelp.Svar(() => Hjaelp.Funktion(form, "Dan 5-bogstavsgrupper...").PerformClick(),
-                    f =>
-                    {
-                        Hjaelp.Find<TextBox>(f, "textBoxAntal").Text = "7";
-                        Hjaelp.Find<TextBox>(f, "textBoxTegn").Text = "AB";
-                        Hjaelp.Klik(f, "buttonDanOevelse");
-                    });
+                    Grupper("7", "AB"));
 
                 string[] linjer = Linjer(form);
                 Assert.Equal(new[] { "<KA><KA><KA>", "" }, linjer.Take(2));
@@ -99,26 +107,12 @@ namespace CW.Tests
             using (FormCW form = Hjaelp.NyForm())
             {
                 Hjaelp.Svar(() => Hjaelp.Funktion(form, "Dan 5-bogstavsgrupper...").PerformClick(),
-                    f =>
-                    {
-                        Hjaelp.Find<TextBox>(f, "textBoxAntal").Text = "0";
-                        Hjaelp.Find<TextBox>(f, "textBoxTegn").Text = "AB";
-                        Hjaelp.Klik(f, "buttonDanOevelse");
-                    },
+                    Grupper("0", "AB"),
                     Hjaelp.Besked("Antal skal være mellem 1 og 300", "OK"),
-                    f =>
-                    {
-                        Hjaelp.Find<TextBox>(f, "textBoxAntal").Text = "x";
-                        Hjaelp.Klik(f, "buttonDanOevelse");
-                    },
+                    Grupper("x", "AB"),
                     Hjaelp.Besked("Antal skal være numerisk.", "OK"),
                     Hjaelp.Besked("Antal skal være mellem 1 og 300", "OK"),
-                    f =>
-                    {
-                        Hjaelp.Find<TextBox>(f, "textBoxAntal").Text = "7";
-                        Hjaelp.Find<TextBox>(f, "textBoxTegn").Text = "";
-                        Hjaelp.Klik(f, "buttonDanOevelse");
-                    },
+                    Grupper("7", ""),
                     Hjaelp.Besked("Du skal angive de tegn, der skal bruges.", "OK"),
                     f => Hjaelp.Klik(f, "buttonLuk"));
             }

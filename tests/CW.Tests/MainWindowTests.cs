@@ -23,11 +23,6 @@ namespace CW.Tests
             };
         }
 
-        static ToolStripMenuItem Menu(FormCW form, string name)
-        {
-            return Hjaelp.Menu(form, name);
-        }
-
         [Fact]
         public void GemThenAabnRoundTripsAFile()
         {
@@ -37,12 +32,12 @@ namespace CW.Tests
                 TextBox tekst = Hjaelp.Find<TextBox>(form, "textBox1");
                 tekst.Text = "CQ CQ DE OZ1ABC";
                 // Gem with no file name yet asks for one as Gem som does.
-                Hjaelp.Svar(() => Menu(form, "gemToolStripMenuItem").PerformClick(), FilDialog("Save"));
+                Hjaelp.Svar(() => Hjaelp.Menu(form, "gemToolStripMenuItem").PerformClick(), FilDialog("Save"));
                 Assert.Equal("CQ CQ DE OZ1ABC", File.ReadAllText(Fil));
 
-                Menu(form, "nyToolStripMenuItem").PerformClick();
+                Hjaelp.Menu(form, "nyToolStripMenuItem").PerformClick();
                 Assert.Equal("", tekst.Text);
-                Hjaelp.Svar(() => Menu(form, "åbnToolStripMenuItem").PerformClick(), FilDialog("Open"));
+                Hjaelp.Svar(() => Hjaelp.Menu(form, "åbnToolStripMenuItem").PerformClick(), FilDialog("Open"));
                 Assert.Equal("CQ CQ DE OZ1ABC", tekst.Text);
             }
         }
@@ -55,20 +50,20 @@ namespace CW.Tests
             {
                 TextBox tekst = Hjaelp.Find<TextBox>(form, "textBox1");
                 tekst.Text = "EEE";
-                Hjaelp.Svar(() => Menu(form, "gemsomToolStripMenuItem").PerformClick(), FilDialog("Save"));
+                Hjaelp.Svar(() => Hjaelp.Menu(form, "gemsomToolStripMenuItem").PerformClick(), FilDialog("Save"));
                 string spoergsmaal = " Vil du gemme " + Fil + "?";
 
                 tekst.Text = "TTT";
-                Hjaelp.Svar(() => Menu(form, "nyToolStripMenuItem").PerformClick(), Hjaelp.Besked(spoergsmaal, "Cancel"));
+                Hjaelp.Svar(() => Hjaelp.Menu(form, "nyToolStripMenuItem").PerformClick(), Hjaelp.Besked(spoergsmaal, "Cancel"));
                 Assert.Equal("TTT", tekst.Text);
                 Assert.Equal("EEE", File.ReadAllText(Fil));
 
-                Hjaelp.Svar(() => Menu(form, "nyToolStripMenuItem").PerformClick(), Hjaelp.Besked(spoergsmaal, "Yes"));
+                Hjaelp.Svar(() => Hjaelp.Menu(form, "nyToolStripMenuItem").PerformClick(), Hjaelp.Besked(spoergsmaal, "Yes"));
                 Assert.Equal("", tekst.Text);
                 Assert.Equal("TTT", File.ReadAllText(Fil));
 
                 tekst.Text = "MMM";
-                Hjaelp.Svar(() => Menu(form, "åbnToolStripMenuItem").PerformClick(), Hjaelp.Besked(" Vil du gemme ?", "No"), FilDialog("Open"));
+                Hjaelp.Svar(() => Hjaelp.Menu(form, "åbnToolStripMenuItem").PerformClick(), Hjaelp.Besked(" Vil du gemme ?", "No"), FilDialog("Open"));
                 Assert.Equal("TTT", tekst.Text);
             }
         }
@@ -79,7 +74,7 @@ namespace CW.Tests
             using (FormCW form = Hjaelp.NyForm())
             {
                 TextBox tekst = Hjaelp.Find<TextBox>(form, "textBox1");
-                ToolStripMenuItem skjul = Menu(form, "skjulTekstUnderSendingToolStripMenuItem");
+                ToolStripMenuItem skjul = Hjaelp.Menu(form, "skjulTekstUnderSendingToolStripMenuItem");
                 skjul.Checked = false;
                 skjul.PerformClick();
                 Assert.True(CW.Properties.Settings.Default.SkjulTekstUnderSending);
@@ -99,7 +94,7 @@ namespace CW.Tests
             using (FormCW form = Hjaelp.NyForm())
             {
                 TextBox tekst = Hjaelp.Find<TextBox>(form, "textBox1");
-                Hjaelp.Svar(() => Menu(form, "fontToolStripMenuItem").PerformClick(),
+                Hjaelp.Svar(() => Hjaelp.Menu(form, "fontToolStripMenuItem").PerformClick(),
                     f =>
                     {
                         // The framework's font dialog: its size list, then OK.
@@ -118,7 +113,7 @@ namespace CW.Tests
         {
             using (FormCW form = Hjaelp.NyForm())
             {
-                Hjaelp.Svar(() => Menu(form, "omCWToolStripMenuItem").PerformClick(),
+                Hjaelp.Svar(() => Hjaelp.Menu(form, "omCWToolStripMenuItem").PerformClick(),
                     f =>
                     {
                         Assert.StartsWith("CW - v. 1.0.0", Hjaelp.Find<Label>(f, "labelProgram").Text);
@@ -133,8 +128,8 @@ namespace CW.Tests
             ContestCw.CWMain cw = new ContestCw.CWMain();
             using (FormCW form = Hjaelp.NyForm())
             {
-                Menu(form, "skjulTekstUnderSendingToolStripMenuItem").Checked = false;
-                Menu(form, "skjulTekstUnderSendingToolStripMenuItem").PerformClick();
+                Hjaelp.Menu(form, "skjulTekstUnderSendingToolStripMenuItem").Checked = false;
+                Hjaelp.Menu(form, "skjulTekstUnderSendingToolStripMenuItem").PerformClick();
                 CW.Properties.Settings.Default.Font = new Font("Courier New", 18F);
                 CW.Properties.Settings.Default.ForeColor = Color.Blue;
                 cw.WPM = 17;
@@ -150,7 +145,7 @@ namespace CW.Tests
                 TextBox tekst = Hjaelp.Find<TextBox>(form, "textBox1");
                 Assert.Equal(18F, tekst.Font.SizeInPoints);
                 Assert.Equal(Color.Blue.ToArgb(), tekst.ForeColor.ToArgb());
-                Assert.True(Menu(form, "skjulTekstUnderSendingToolStripMenuItem").Checked);
+                Assert.True(Hjaelp.Menu(form, "skjulTekstUnderSendingToolStripMenuItem").Checked);
                 Assert.Equal(new[] { 17, 3, 650, 40 }, new[] { cw.WPM, cw.Farnsworth, cw.Tone, cw.Volume });
             }
             CW.Properties.Settings.Default.Reset();

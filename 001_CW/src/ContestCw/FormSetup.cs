@@ -70,7 +70,6 @@ namespace ContestCw
             this.numericUpDownWPM.Name = "numericUpDownWPM";
             this.numericUpDownWPM.Size = new System.Drawing.Size(80, 26);
             this.numericUpDownWPM.TabIndex = 1;
-            this.numericUpDownWPM.Value = new decimal(new int[] { 12, 0, 0, 0 });
             // 
             // labelFarnsworth
             // 
@@ -105,7 +104,6 @@ namespace ContestCw
             this.numericUpDownTone.Name = "numericUpDownTone";
             this.numericUpDownTone.Size = new System.Drawing.Size(80, 26);
             this.numericUpDownTone.TabIndex = 5;
-            this.numericUpDownTone.Value = new decimal(new int[] { 700, 0, 0, 0 });
             // 
             // labelVolume
             // 
@@ -121,7 +119,6 @@ namespace ContestCw
             this.numericUpDownVolume.Name = "numericUpDownVolume";
             this.numericUpDownVolume.Size = new System.Drawing.Size(80, 26);
             this.numericUpDownVolume.TabIndex = 7;
-            this.numericUpDownVolume.Value = new decimal(new int[] { 50, 0, 0, 0 });
             // 
             // buttonOK
             // 
