@@ -17,17 +17,18 @@ namespace CWExcercise3
         #region ICWPlugin Members
 
         /// <summary>
-        /// The dialog result is not checked. If the dialog is closed without building a lesson,
-        /// Tekst is empty and WPM and Farnsworth stay 0, and these values are still passed on.
+        /// The lesson is passed on only when the dialog built one; closed without, it leaves the
+        /// host's text as it was.
         /// </summary>
         public override void menuDanOvelser_Click(object sender, EventArgs e)
         {
             FormExercise3 f = new FormExercise3();
-            f.ShowDialog();
+            bool bygget = f.ShowDialog() == System.Windows.Forms.DialogResult.OK;
             // The values are read before Dispose, while the form is still valid.
             ExcerciseEventArgs args = new ExcerciseEventArgs(f.Tekst, f.WPM, f.Farnsworth);
             f.Dispose();
-            OnExcerciseReturn(args);
+            if (bygget)
+                OnExcerciseReturn(args);
         }
 
         #endregion

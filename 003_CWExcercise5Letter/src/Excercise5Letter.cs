@@ -18,13 +18,14 @@ namespace CWExcercise5Letter
         {
 
             Form5Letter frm5Letter = new Form5Letter();
-            frm5Letter.ShowDialog();
-            // Tekst is read before Dispose, and whether the dialog was cancelled is not checked,
-            // so a closed dialog passes an empty text to the host.
+            bool bygget = frm5Letter.ShowDialog() == System.Windows.Forms.DialogResult.OK;
+            // Tekst is read before Dispose, and only groups that were built go to the host, so a
+            // closed dialog leaves the host's text as it was.
             ExcerciseEventArgs excerciseReturn = new ExcerciseEventArgs(frm5Letter.Tekst, 0, 0);
             frm5Letter.Dispose();
 
-            OnExcerciseReturn(excerciseReturn);
+            if (bygget)
+                OnExcerciseReturn(excerciseReturn);
         }
 
         public override String Tekst

@@ -273,12 +273,12 @@ namespace CWExcercise5Letter
 			// String of OK Morse characters
 			string okChar = " ABCDEFGHIJKLMNOPQRSTUVWXYZÆØÅ12434567890/#?,.-:()=<>$!;\"_'ÉÜÑ@";
 			if (okChar.IndexOf(e.KeyChar.ToString().ToUpper())<0) 					badChar = true;
-			if (e.KeyChar == 3)  badChar=true; // Ctrl-C
-			if (e.KeyChar == 8)  badChar=true; // backspace
+			if (e.KeyChar == 3)  badChar=false; // Ctrl-C
+			if (e.KeyChar == 8)  badChar=false; // backspace
 			if (e.KeyChar == 10) badChar=true; // new line
 			if (e.KeyChar == 13) badChar=true; // Carriage return
-			if (e.KeyChar == 22) badChar=true; // Ctl+V
-			if (e.KeyChar == 24) badChar=true; // Ctl+X
+			if (e.KeyChar == 22) badChar=false; // Ctl+V
+			if (e.KeyChar == 24) badChar=false; // Ctl+X
 
 			return badChar;
 		}

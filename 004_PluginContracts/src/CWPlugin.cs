@@ -5,16 +5,15 @@ namespace PluginContracts
     public class CWPlugin
     {
         public virtual string Tekst { get { return "Øvetekst"; } }
-        public virtual int Farnsworth { get { return 0; } }
-        public virtual int Speed { get { return 0; } }
+        public virtual int Farnsworth { get { return 10; } }
+        public virtual int Speed { get { return 20; } }
 
         public event EventHandler<ExcerciseEventArgs> ExcerciseReturn;
         
         public virtual void menuDanOvelser_Click(object sender, EventArgs e)
         {
-            // The event carries fixed values 20 and 10, not the Speed and Farnsworth properties,
-            // which default to 0.
-            ExcerciseEventArgs eea = new ExcerciseEventArgs(Tekst, 20, 10);
+            // The event carries the Speed and Farnsworth properties, by default 20 and 10.
+            ExcerciseEventArgs eea = new ExcerciseEventArgs(Tekst, Speed, Farnsworth);
             OnExcerciseReturn(eea);
         }
  

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -10,6 +11,16 @@ namespace CW.Tests
         static string[] Linjer(FormCW form)
         {
             return Hjaelp.Find<TextBox>(form, "textBox1").Text.Replace("\r", "").Split('\n');
+        }
+
+        /// <summary>
+        /// Presses a key in a box as the keyboard does, and tells whether the box's filter stopped it.
+        /// </summary>
+        static bool Tast(TextBox box, char tegn)
+        {
+            KeyPressEventArgs e = new KeyPressEventArgs(tegn);
+            typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { e });
+            return e.Handled;
         }
 
         /// <summary>
@@ -66,6 +77,7 @@ namespace CW.Tests
             new ContestCw.CWMain().WPM = 20;
             using (FormCW form = Hjaelp.NyForm())
             {
+                Hjaelp.Find<TextBox>(form, "textBox1").Text = "QRV";
                 Hjaelp.Svar(() => Hjaelp.Funktion(form, "Dan øvelser 3...").PerformClick(),
                     f =>
                     {
@@ -76,6 +88,7 @@ namespace CW.Tests
                     Hjaelp.Besked("Tegnhastighed rettes til 60 pr minut.", "Cancel"),
                     f => Hjaelp.Klik(f, "buttonLuk"));
                 Assert.Equal(20, new ContestCw.CWMain().WPM);
+                Assert.Equal("QRV", Hjaelp.Find<TextBox>(form, "textBox1").Text);
             }
         }
 
@@ -87,8 +100,11 @@ namespace CW.Tests
             cw.Farnsworth = 5;
             using (FormCW form = Hjaelp.NyForm())
             {
+                // Changed text is offered for saving before the groups replace it.
+                Hjaelp.Find<TextBox>(form, "textBox1").Text = "QRV";
                 Hjaelp.Svar(() => Hjaelp.Funktion(form, "Dan 5-bogstavsgrupper...").PerformClick(),
-                    Grupper("7", "AB"));
+                    Grupper("7", "AB"),
+                    Hjaelp.Besked(" Vil du gemme ?", "No"));
 
                 string[] linjer = Linjer(form);
                 Assert.Equal(new[] { "<KA><KA><KA>", "" }, linjer.Take(2));
@@ -106,8 +122,14 @@ namespace CW.Tests
         {
             using (FormCW form = Hjaelp.NyForm())
             {
+                bool[] stoppet = null;
+                Hjaelp.Find<TextBox>(form, "textBox1").Text = "QRV";
                 Hjaelp.Svar(() => Hjaelp.Funktion(form, "Dan 5-bogstavsgrupper...").PerformClick(),
-                    Grupper("0", "AB"),
+                    f =>
+                    {
+                        stoppet = new[] { '\b', (char)22, '%' }.Select(c => Tast(Hjaelp.Find<TextBox>(f, "textBoxTegn"), c)).ToArray();
+                        Grupper("0", "AB")(f);
+                    },
                     Hjaelp.Besked("Antal skal være mellem 1 og 300", "OK"),
                     Grupper("x", "AB"),
                     Hjaelp.Besked("Antal skal være numerisk.", "OK"),
@@ -115,6 +137,9 @@ namespace CW.Tests
                     Grupper("7", ""),
                     Hjaelp.Besked("Du skal angive de tegn, der skal bruges.", "OK"),
                     f => Hjaelp.Klik(f, "buttonLuk"));
+                Assert.Equal("QRV", Hjaelp.Find<TextBox>(form, "textBox1").Text);
+                // Backspace and Ctrl+V reach the characters box; a key outside the Morse set does not.
+                Assert.Equal(new[] { false, false, true }, stoppet);
             }
         }
     }

@@ -62,9 +62,21 @@ namespace CW.Tests
                 Assert.Equal("", tekst.Text);
                 Assert.Equal("TTT", File.ReadAllText(Fil));
 
+                // Yes with no file name goes to Gem som, and cancelling that keeps the text.
                 tekst.Text = "MMM";
+                Hjaelp.Svar(() => Hjaelp.Menu(form, "nyToolStripMenuItem").PerformClick(), Hjaelp.Besked(" Vil du gemme ?", "Yes"),
+                    f => f.Controls.OfType<Button>().Single(b => b.Text == "Cancel").PerformClick());
+                Assert.Equal("MMM", tekst.Text);
+
                 Hjaelp.Svar(() => Hjaelp.Menu(form, "åbnToolStripMenuItem").PerformClick(), Hjaelp.Besked(" Vil du gemme ?", "No"), FilDialog("Open"));
                 Assert.Equal("TTT", tekst.Text);
+
+                // Closing the window asks too.
+                tekst.Text = "OOO";
+                Hjaelp.Svar(() => form.Close(), Hjaelp.Besked(spoergsmaal, "Cancel"));
+                Assert.True(form.Visible);
+                Hjaelp.Svar(() => form.Close(), Hjaelp.Besked(spoergsmaal, "No"));
+                Assert.True(form.IsDisposed);
             }
         }
 

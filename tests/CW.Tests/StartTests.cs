@@ -51,7 +51,7 @@ namespace CW.Tests
             Assert.False(Utils.OkChar(new KeyPressEventArgs('q')));
             Assert.False(Utils.OkChar(new KeyPressEventArgs('Ø')));
             Assert.True(Utils.OkChar(new KeyPressEventArgs('%')));
-            Assert.True(Utils.OkChar(new KeyPressEventArgs('\b')));
+            Assert.False(Utils.OkChar(new KeyPressEventArgs('\b')));
         }
     }
 }

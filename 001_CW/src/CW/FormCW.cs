@@ -101,6 +101,11 @@ namespace CW
 
 		private void Plugin_ExcerciseReturn(object sender, PluginContracts.ExcerciseEventArgs e)
 		{
+			// The exercise replaces the text, so changed text is offered for saving first, as
+			// for Ny and Åbn.
+			if (!CheckSkalFilGemmes(sender, e))
+				return;
+
 			// Setting the text here marks the document dirty, even though it came from a plug-in.
 			textBox1.Text = e.Tekst;
 
@@ -468,6 +473,7 @@ namespace CW
 		{
 			Felles.FormAbout about = new Felles.FormAbout();
 			about.ShowDialog(this);
+			about.Dispose();
 		}
 
 		private void menuAfslut_Click(object sender, System.EventArgs e)
@@ -538,6 +544,7 @@ namespace CW
         {
             MorseTX.FormMorsetegn dlg = new MorseTX.FormMorsetegn();
             dlg.ShowDialog();
+            dlg.Dispose();
         }
 
 		private void menuIndstillingerSkjulTekstUnderSending_Click(object sender, EventArgs e)
@@ -578,12 +585,11 @@ namespace CW
 				DialogResult ret = DialogResult.None;
 				ret = MessageBox.Show(this, tekst, Application.ProductName, MessageBoxButtons.YesNoCancel);
 
-                // A save cancelled inside Save As still returns true, so the caller goes ahead and
-                // the changes are lost.
+                // A save cancelled inside Save As leaves the text unsaved, so the caller stops.
                 if (ret == DialogResult.Yes) //Gem
 			    {
                     menuFilerGem_Click(sender, e);
-                    return true;
+                    return !m_dirty;
 			    }
 
                 if (ret == DialogResult.Cancel)
@@ -691,8 +697,14 @@ namespace CW
 
         private void FormCW_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Stops playback before the window closes so that the end-of-playback event does not
-            // reach a disposed form, and keeps the settings for the next start.
+            // Changed text is offered for saving first, and Cancel keeps the window open. Then
+            // playback stops before the window closes so that the end-of-playback event does not
+            // reach a disposed form, and the settings are kept for the next start.
+            if (!CheckSkalFilGemmes(sender, e))
+            {
+                e.Cancel = true;
+                return;
+            }
             Stop();
             Properties.Settings.Default.Save();
         }

@@ -30,14 +30,14 @@ namespace CW
             // Marks the key as rejected when it is not in the allowed set, compared after
             // upper-casing.
             if (s.IndexOf(e.KeyChar.ToString().ToUpper()) < 0) b = true;
-            // Control characters are always flagged, even though they are absent from the allowed
-            // set.
-            if (e.KeyChar == 3) b = true;
-            if (e.KeyChar == 8) b = true;
+            // Backspace and the Ctrl-C, Ctrl-V and Ctrl-X shortcuts are let through, while line
+            // breaks are rejected.
+            if (e.KeyChar == 3) b = false;
+            if (e.KeyChar == 8) b = false;
             if (e.KeyChar == '\n') b = true;
             if (e.KeyChar == '\r') b = true;
-            if (e.KeyChar == 22) b = true;
-            if (e.KeyChar == 24) b = true;
+            if (e.KeyChar == 22) b = false;
+            if (e.KeyChar == 24) b = false;
 
             return b;
         }
