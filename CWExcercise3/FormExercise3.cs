@@ -7,7 +7,7 @@ using System.Text;
 namespace CWExcercise3
 {
     /// <summary>
-    /// Summary description for FormExcercise3.
+    /// Summary description for FormExercise3.
     /// </summary>
     public class FormExercise3 : System.Windows.Forms.Form
     {
@@ -246,43 +246,43 @@ namespace CWExcercise3
          /// </summary>
          private void comboBoxOevelser_SelectedIndexChanged(object sender, System.EventArgs e)
         {
-            string d=Environment.NewLine;
+            string NL=Environment.NewLine;
             StringBuilder tekst=new StringBuilder();
             tekst.Append("Øvelse: ");
-            int x=comboBoxOevelser.SelectedIndex;
-            x=x+1;
-            tekst.Append(x);
-            tekst.Append(d);
+            int øvelse=comboBoxOevelser.SelectedIndex;
+            øvelse=øvelse+1;
+            tekst.Append(øvelse);
+            tekst.Append(NL);
             tekst.Append("Tegnhastighed: 60 tegn,");
-            tekst.Append(d);
+            tekst.Append(NL);
             tekst.Append("Teksthastighed: ");
             // Lessons 1 to 12 are shown at 25 characters per minute and lessons 13 to 30 at 30,
             // matching the Farnsworth values 14 and 10 set later.
-            if (x<13)
+            if (øvelse<13)
                 tekst.Append("25");
             else
                 tekst.Append("30");
-            tekst.Append(d);
+            tekst.Append(NL);
             tekst.Append("Tekst: ");
-            if (x<29)
+            if (øvelse<29)
             {
                 tekst.Append("\"");
-                tekst.Append(CwTekst.Substring(0,x+1));
+                tekst.Append(CwTekst.Substring(0,øvelse+1));
                 tekst.Append("\"");
 
             }
             else
-                if (x==29)
+                if (øvelse==29)
                     tekst.Append("\"1234567890\"");
                 else
-                    if (x==30)
+                    if (øvelse==30)
                     tekst.Append("\",./=?-\"");
             // Lesson 1 has no newest character to introduce, and lessons 29 and 30 use the whole
             // set at once, so no intro groups are mentioned for them.
-            if (x>1 && x<29)
+            if (øvelse>1 && øvelse<29)
             {
                 tekst.Append(",");
-                tekst.Append(d);
+                tekst.Append(NL);
                 tekst.Append("2 indledende 5-grupper med det nyeste tegn");
             }
             tekst.Append(".");
@@ -299,7 +299,7 @@ namespace CWExcercise3
             string cwTegn="";
             int øvelse=comboBoxOevelser.SelectedIndex;
             øvelse=øvelse+1;
-            Random _rnd=new Random();
+            Random rnd=new Random();
             // WPM 12 is the value behind the "60 per minute" character speed shown to the user.
             if (WPM!=12)
             {
@@ -364,18 +364,18 @@ namespace CWExcercise3
             else
                 cwTegn=(string) comboBoxOevelser.SelectedItem;
             // 300 groups for lessons 13 to 30 and 250 for lessons 1 to 12.
-            int linjer=300;					// Antal blokke.
+            int blokke=300;					// Antal blokke.
             if (øvelse<13)
             {
-                 linjer=250;                //250 blokke med 5 tegn i hver.
+                 blokke=250;                //250 blokke med 5 tegn i hver.
             }
-				for (int i=1;i<=linjer;i++)
+				for (int i=1;i<=blokke;i++)
 				{
                 for (int t=1;t<=5;t++)
                 {
 				 // The upper bound of Next is exclusive, so every index is valid and each
 				 // character is equally likely. Characters may repeat within a group.
-				 int indeks=_rnd.Next(0,cwTegn.Length);
+				 int indeks=rnd.Next(0,cwTegn.Length);
                     m_tekst.Append(cwTegn[indeks]);
                 }	// Put et tegn ind i tekstrammen.
                 m_tekst.Append(" ");

@@ -21,11 +21,11 @@ namespace CWExcercise5Letter
             bool bygget = frm5Letter.ShowDialog() == System.Windows.Forms.DialogResult.OK;
             // Tekst is read before Dispose, and only groups that were built go to the host, so a
             // closed dialog leaves the host's text as it was.
-            ExcerciseEventArgs excerciseReturn = new ExcerciseEventArgs(frm5Letter.Tekst, 0, 0);
+            ExcerciseEventArgs args = new ExcerciseEventArgs(frm5Letter.Tekst, 0, 0);
             frm5Letter.Dispose();
 
             if (bygget)
-                OnExcerciseReturn(excerciseReturn);
+                OnExcerciseReturn(args);
         }
 
         public override String Tekst
