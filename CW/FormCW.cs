@@ -580,10 +580,8 @@ namespace CW
 		{
 			if (m_dirty)
 			{
-				string tekst = "";
-				tekst = " Vil du gemme " + m_filename + "?";
-				DialogResult ret = DialogResult.None;
-				ret = MessageBox.Show(this, tekst, Application.ProductName, MessageBoxButtons.YesNoCancel);
+				string tekst = " Vil du gemme " + m_filename + "?";
+				DialogResult ret = MessageBox.Show(this, tekst, Application.ProductName, MessageBoxButtons.YesNoCancel);
 
                 // A save cancelled inside Save As leaves the text unsaved, so the caller stops.
                 if (ret == DialogResult.Yes) //Gem
